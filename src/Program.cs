@@ -1,0 +1,266 @@
+using System;
+using System.Collections.Generic;
+
+
+
+namespace ConsoleApplication1
+{
+    class Program
+
+    {
+        static string read()
+        {
+            // Holds the file contents, not the path; on any read error the program exits instead
+            // of returning.
+            string adres = "";
+           
+                try
+                {
+                    Console.Write("Введите адрес файла ");
+                    string readadres = Console.ReadLine();
+                    adres = System.IO.File.ReadAllText(readadres);
+                }
+                catch (Exception ex)
+                {
+                    Console.WriteLine(ex.Message);
+                    Environment.Exit(0);
+                }
+            return adres;
+        }
+        
+        static double parse(string message)
+        {
+            Console.Write(message);
+            
+            string data = "";
+            double count = 1;
+            double c = 1;
+
+            bool parse;
+            
+            do
+            {
+                try
+                {
+                    parse = true;
+                    data = Console.ReadLine();
+                    c = double.Parse(data);
+                }
+                catch
+                {
+                    Console.ForegroundColor = ConsoleColor.Red;
+                    Console.Beep(300,600);
+                    Console.WriteLine("Введённые данные неверны, повторите попытку");
+                    Console.ForegroundColor = ConsoleColor.Gray;
+                    Console.Write(message);
+                    parse = false;
+                    count++;
+                    // After five failed entries the program counts down three seconds and exits
+                    // without returning.
+                    if (count > 5)
+                    {
+                        for (int i = 3; i > 0; i--)
+                        {
+                            Console.Clear();
+                            Console.ForegroundColor = ConsoleColor.Red;
+                            Console.WriteLine("Программа закроется через {0} с.  ", i);
+                            System.Threading.Thread.Sleep(1000);
+                        }
+
+                        Console.Clear();
+                        Console.ForegroundColor = ConsoleColor.Gray;
+                        Environment.Exit(0);
+                    }
+                }
+                Console.ForegroundColor = ConsoleColor.Gray;
+            }while (parse == false && count <= 5);
+            
+            return c;
+        }
+
+        static void Main(string[] args)
+        {
+
+            try
+            {
+                string adres = read();
+
+                // Only single spaces split the text, so tabs or line breaks stay inside a token
+                // and make Double.Parse throw.
+                List<string> list1 = new List<string>(adres.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries)); 
+
+                List<double> list2 = new List<double>(); 
+
+                foreach (string i in list1) 
+                {
+                    list2.Add(Double.Parse(i));
+
+                }
+
+                // The first element seeds the search; an empty or all-space file throws here and
+                // ends in the outer catch.
+                double min_mod = Math.Abs(list2[0]); 
+                double min = list2[0]; 
+                double n_min = 0; 
+                double i_2 = 0; 
+
+                foreach (double i in list2) 
+                {
+                    double x = i;
+                    // Strict less-than keeps the first position among ties, so n_min is the
+                    // earliest index of the smallest magnitude.
+                    if (Math.Abs(x) < min_mod)
+                    {
+                        n_min = i_2; 
+                        min_mod = Math.Abs(x); 
+                        min = x; 
+                    }
+                    i_2++; 
+                }
+
+                i_2 = 0; 
+                bool match = false; 
+
+                List<double> list_match = new List<double>(); 
+                foreach (double i in list2)
+                {
+                    double x = i;
+                    // Only sets match when another index shares the smallest magnitude; a value
+                    // and its negation, such as -2 and 2, count as equal here.
+                    if (Math.Abs(x) == min_mod && n_min != i_2)
+                    {
+                        match = true; 
+                    }
+                    i_2++;
+                }
+
+                if (match)
+                {
+                    i_2 = 0;
+                    foreach (double i in list2)
+                    {
+                        double x = i;
+                        if (Math.Abs(x) == min_mod)
+                        {
+                            // Positions are counted from zero, matching n_min and trueloc.
+                            list_match.Add(i_2); 
+                        }
+                        i_2++;
+                    }
+                }
+
+                Console.WriteLine("Минимальный по модулю элемент равен " + min);
+
+                if (!match)
+                {
+                    Console.WriteLine("Номер элемента " + n_min);
+                }
+                else
+                {
+                    Console.WriteLine("Номера элементов равных минимальному по модулю ");
+                    foreach (double i in list_match)
+                    {
+                        double x = i;
+                        Console.Write(x + " ");
+
+                    }
+                    Console.WriteLine("\n"); 
+                }
+
+                foreach (double i in list2) 
+                {
+                    double x = i;
+                    Console.Write(x + " ");
+                }
+
+                int size = 0; 
+                int trueloc = 0;
+                match = false; 
+
+                foreach (double i in list2)
+                {
+                    size++;
+                }
+
+                for (int i = 0; i < size; i++) 
+                {
+
+                    if (list2[i] < 0)
+                    {
+                        match = true;
+                        trueloc = i;
+                        break;
+                    }
+                }
+
+
+                double sum_false = 0; 
+
+                if (!match)
+                {
+                    Console.WriteLine("Отрицательных элементов нет");
+                }
+                else //сложение
+                {
+                    // Sums magnitudes only after the first negative element; if it is the last one
+                    // the sum stays 0.
+                    for (int i = trueloc + 1; i < size; i++)
+                    {
+                        sum_false = sum_false + (Math.Abs(list2[i]));
+                    }
+                    Console.WriteLine("\nПервый отрицательный элемент равен " + list2[trueloc] + "\nЕго номер " + trueloc + "\nСумма модулей элементов после него равна " + sum_false);
+
+
+                }
+                
+
+                // The parsed double is cast to int, so a fractional entry such as 2.7 becomes 2.
+                int max = (int)parse("\nВведите первую границу интервала ");
+
+                int min_sum = (int)parse("\nВведите вторую границу интервала "); 
+
+                // RemoveRange takes a start index and a count, not two bounds: the second entered
+                // value is how many elements go, starting at the first. Negative values or a range
+                // past the end throw, which the outer catch reports.
+                list2.RemoveRange(max, min_sum); 
+
+
+                int newsize = 0; 
+
+                foreach (double i in list2)
+                {
+                    newsize++;
+                }
+
+                // diff is the number removed, since size was counted before RemoveRange; e.g. size
+                // 10 and newsize 7 give 3.
+                int diff = size - newsize; 
+
+                // Pads with zeros until the list is back to its original length, so the removed
+                // count reappears as trailing zeros.
+                for (; newsize < size; newsize++) 
+                {
+                    list2.Add(0); 
+                }
+
+                Console.WriteLine("Удалено элементов " + diff);
+
+                foreach (double i in list2) 
+                {
+                    double x = i;
+                    Console.Write(x + " ");
+                }
+
+                Console.WriteLine();
+            }
+
+            catch (Exception ex)
+            {
+                Console.WriteLine(ex.Message);
+                
+            }
+
+        }
+
+    }
+}

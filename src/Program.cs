@@ -219,10 +219,10 @@ namespace ConsoleApplication1
 
                 int min_sum = (int)parse("\nВведите вторую границу интервала "); 
 
-                // RemoveRange takes a start index and a count, not two bounds: the second entered
-                // value is how many elements go, starting at the first. Negative values or a range
-                // past the end throw, which the outer catch reports.
-                list2.RemoveRange(max, min_sum); 
+                // The two entered values are the bounds of the interval of positions, both removed;
+                // RemoveRange takes a start index and a count. A negative position or count, or a
+                // range past the end, throws, which the outer catch reports.
+                list2.RemoveRange(max, min_sum - max + 1); 
 
 
                 int newsize = 0; 

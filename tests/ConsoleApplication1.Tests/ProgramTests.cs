@@ -66,12 +66,12 @@ namespace ConsoleApplication1.Tests
         }
 
         [Fact]
-        public void RemovesCountFromStartAndPadsWithZeros()
+        public void RemovesIntervalOfPositionsAndPadsWithZeros()
         {
-            string output = Run("3 -5 1 7 -2 4", "1", "2");
-            Assert.Contains("Удалено элементов 2\n3 7 -2 4 0 0 \n", output);
+            string output = Run("3 -5 1 7 -2 4", "2", "4");
+            Assert.Contains("Удалено элементов 3\n3 -5 4 0 0 0 \n", output);
 
-            output = Run("3 -5 1 7 -2 4", "5", "2");
+            output = Run("3 -5 1 7 -2 4", "5", "6");
             Assert.Contains("Offset and length were out of bounds", output);
             Assert.DoesNotContain("Удалено", output);
         }

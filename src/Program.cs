@@ -12,20 +12,20 @@ namespace ConsoleApplication1
         {
             // Holds the file contents, not the path; on any read error the program exits instead
             // of returning.
-            string adres = "";
+            string text = "";
            
                 try
                 {
                     Console.Write("Введите адрес файла ");
-                    string readadres = Console.ReadLine();
-                    adres = System.IO.File.ReadAllText(readadres);
+                    string path = Console.ReadLine();
+                    text = System.IO.File.ReadAllText(path);
                 }
                 catch (Exception ex)
                 {
                     Console.WriteLine(ex.Message);
                     Environment.Exit(0);
                 }
-            return adres;
+            return text;
         }
         
         static double parse(string message)
@@ -83,11 +83,11 @@ namespace ConsoleApplication1
 
             try
             {
-                string adres = read();
+                string text = read();
 
                 // Only single spaces split the text, so tabs or line breaks stay inside a token
                 // and make Double.Parse throw.
-                List<string> list1 = new List<string>(adres.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries)); 
+                List<string> list1 = new List<string>(text.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries)); 
 
                 List<double> list2 = new List<double>(); 
 

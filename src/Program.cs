@@ -34,17 +34,17 @@ namespace ConsoleApplication1
             
             string data = "";
             double count = 1;
-            double c = 1;
+            double value = 1;
 
-            bool parse;
+            bool parsed;
             
             do
             {
                 try
                 {
-                    parse = true;
+                    parsed = true;
                     data = Console.ReadLine();
-                    c = double.Parse(data);
+                    value = double.Parse(data);
                 }
                 catch
                 {
@@ -53,7 +53,7 @@ namespace ConsoleApplication1
                     Console.WriteLine("Введённые данные неверны, повторите попытку");
                     Console.ForegroundColor = ConsoleColor.Gray;
                     Console.Write(message);
-                    parse = false;
+                    parsed = false;
                     count++;
                     // After five failed entries the program counts down three seconds and exits
                     // without returning.
@@ -73,9 +73,9 @@ namespace ConsoleApplication1
                     }
                 }
                 Console.ForegroundColor = ConsoleColor.Gray;
-            }while (parse == false && count <= 5);
+            }while (parsed == false && count <= 5);
             
-            return c;
+            return value;
         }
 
         static void Main(string[] args)

@@ -104,9 +104,8 @@ namespace ConsoleApplication1
                 double n_min = 0; 
                 double i_2 = 0; 
 
-                foreach (double i in list2) 
+                foreach (double x in list2) 
                 {
-                    double x = i;
                     // Strict less-than keeps the first position among ties, so n_min is the
                     // earliest index of the smallest magnitude.
                     if (Math.Abs(x) < min_mod)
@@ -122,9 +121,8 @@ namespace ConsoleApplication1
                 bool match = false; 
 
                 List<double> list_match = new List<double>(); 
-                foreach (double i in list2)
+                foreach (double x in list2)
                 {
-                    double x = i;
                     // Only sets match when another index shares the smallest magnitude; a value
                     // and its negation, such as -2 and 2, count as equal here.
                     if (Math.Abs(x) == min_mod && n_min != i_2)
@@ -137,9 +135,8 @@ namespace ConsoleApplication1
                 if (match)
                 {
                     i_2 = 0;
-                    foreach (double i in list2)
+                    foreach (double x in list2)
                     {
-                        double x = i;
                         if (Math.Abs(x) == min_mod)
                         {
                             // Positions are counted from zero, matching n_min and trueloc.
@@ -158,18 +155,16 @@ namespace ConsoleApplication1
                 else
                 {
                     Console.WriteLine("Номера элементов равных минимальному по модулю ");
-                    foreach (double i in list_match)
+                    foreach (double x in list_match)
                     {
-                        double x = i;
                         Console.Write(x + " ");
 
                     }
                     Console.WriteLine("\n"); 
                 }
 
-                foreach (double i in list2) 
+                foreach (double x in list2) 
                 {
-                    double x = i;
                     Console.Write(x + " ");
                 }
 
@@ -245,9 +240,8 @@ namespace ConsoleApplication1
 
                 Console.WriteLine("Удалено элементов " + diff);
 
-                foreach (double i in list2) 
+                foreach (double x in list2) 
                 {
-                    double x = i;
                     Console.Write(x + " ");
                 }
 

@@ -210,14 +210,14 @@ namespace ConsoleApplication1
                 
 
                 // The parsed double is cast to int, so a fractional entry such as 2.7 becomes 2.
-                int max = (int)parse("\nВведите первую границу интервала ");
+                int first_bound = (int)parse("\nВведите первую границу интервала ");
 
-                int min_sum = (int)parse("\nВведите вторую границу интервала "); 
+                int second_bound = (int)parse("\nВведите вторую границу интервала "); 
 
                 // The two entered values are the bounds of the interval of positions, both removed;
                 // RemoveRange takes a start index and a count. A negative position or count, or a
                 // range past the end, throws, which the outer catch reports.
-                list2.RemoveRange(max, min_sum - max + 1); 
+                list2.RemoveRange(first_bound, second_bound - first_bound + 1); 
 
 
                 int newsize = 0; 

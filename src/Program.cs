@@ -139,7 +139,7 @@ namespace ConsoleApplication1
                     {
                         if (Math.Abs(x) == min_mod)
                         {
-                            // Positions are counted from zero, matching n_min and trueloc.
+                            // Positions are counted from zero, matching n_min and first_negative.
                             list_match.Add(i_2); 
                         }
                         i_2++;
@@ -169,7 +169,7 @@ namespace ConsoleApplication1
                 }
 
                 int size = 0; 
-                int trueloc = 0;
+                int first_negative = 0;
                 match = false; 
 
                 foreach (double i in list2)
@@ -183,13 +183,13 @@ namespace ConsoleApplication1
                     if (list2[i] < 0)
                     {
                         match = true;
-                        trueloc = i;
+                        first_negative = i;
                         break;
                     }
                 }
 
 
-                double sum_false = 0; 
+                double sum_after = 0; 
 
                 if (!match)
                 {
@@ -199,11 +199,11 @@ namespace ConsoleApplication1
                 {
                     // Sums magnitudes only after the first negative element; if it is the last one
                     // the sum stays 0.
-                    for (int i = trueloc + 1; i < size; i++)
+                    for (int i = first_negative + 1; i < size; i++)
                     {
-                        sum_false = sum_false + (Math.Abs(list2[i]));
+                        sum_after = sum_after + (Math.Abs(list2[i]));
                     }
-                    Console.WriteLine("\nПервый отрицательный элемент равен " + list2[trueloc] + "\nЕго номер " + trueloc + "\nСумма модулей элементов после него равна " + sum_false);
+                    Console.WriteLine("\nПервый отрицательный элемент равен " + list2[first_negative] + "\nЕго номер " + first_negative + "\nСумма модулей элементов после него равна " + sum_after);
 
 
                 }

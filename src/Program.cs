@@ -87,62 +87,62 @@ namespace ConsoleApplication1
 
                 // Only single spaces split the text, so tabs or line breaks stay inside a token
                 // and make Double.Parse throw.
-                List<string> list1 = new List<string>(text.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries)); 
+                List<string> words = new List<string>(text.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries)); 
 
-                List<double> list2 = new List<double>(); 
+                List<double> numbers = new List<double>(); 
 
-                foreach (string i in list1) 
+                foreach (string word in words) 
                 {
-                    list2.Add(Double.Parse(i));
+                    numbers.Add(Double.Parse(word));
 
                 }
 
                 // The first element seeds the search; an empty or all-space file throws here and
                 // ends in the outer catch.
-                double min_mod = Math.Abs(list2[0]); 
-                double min = list2[0]; 
+                double min_mod = Math.Abs(numbers[0]); 
+                double min = numbers[0]; 
                 double n_min = 0; 
-                double i_2 = 0; 
+                double index = 0; 
 
-                foreach (double x in list2) 
+                foreach (double x in numbers) 
                 {
                     // Strict less-than keeps the first position among ties, so n_min is the
                     // earliest index of the smallest magnitude.
                     if (Math.Abs(x) < min_mod)
                     {
-                        n_min = i_2; 
+                        n_min = index; 
                         min_mod = Math.Abs(x); 
                         min = x; 
                     }
-                    i_2++; 
+                    index++; 
                 }
 
-                i_2 = 0; 
+                index = 0; 
                 bool match = false; 
 
                 List<double> list_match = new List<double>(); 
-                foreach (double x in list2)
+                foreach (double x in numbers)
                 {
                     // Only sets match when another index shares the smallest magnitude; a value
                     // and its negation, such as -2 and 2, count as equal here.
-                    if (Math.Abs(x) == min_mod && n_min != i_2)
+                    if (Math.Abs(x) == min_mod && n_min != index)
                     {
                         match = true; 
                     }
-                    i_2++;
+                    index++;
                 }
 
                 if (match)
                 {
-                    i_2 = 0;
-                    foreach (double x in list2)
+                    index = 0;
+                    foreach (double x in numbers)
                     {
                         if (Math.Abs(x) == min_mod)
                         {
                             // Positions are counted from zero, matching n_min and first_negative.
-                            list_match.Add(i_2); 
+                            list_match.Add(index); 
                         }
-                        i_2++;
+                        index++;
                     }
                 }
 
@@ -163,7 +163,7 @@ namespace ConsoleApplication1
                     Console.WriteLine("\n"); 
                 }
 
-                foreach (double x in list2) 
+                foreach (double x in numbers) 
                 {
                     Console.Write(x + " ");
                 }
@@ -172,7 +172,7 @@ namespace ConsoleApplication1
                 int first_negative = 0;
                 match = false; 
 
-                foreach (double i in list2)
+                foreach (double i in numbers)
                 {
                     size++;
                 }
@@ -180,7 +180,7 @@ namespace ConsoleApplication1
                 for (int i = 0; i < size; i++) 
                 {
 
-                    if (list2[i] < 0)
+                    if (numbers[i] < 0)
                     {
                         match = true;
                         first_negative = i;
@@ -201,9 +201,9 @@ namespace ConsoleApplication1
                     // the sum stays 0.
                     for (int i = first_negative + 1; i < size; i++)
                     {
-                        sum_after = sum_after + (Math.Abs(list2[i]));
+                        sum_after = sum_after + (Math.Abs(numbers[i]));
                     }
-                    Console.WriteLine("\nПервый отрицательный элемент равен " + list2[first_negative] + "\nЕго номер " + first_negative + "\nСумма модулей элементов после него равна " + sum_after);
+                    Console.WriteLine("\nПервый отрицательный элемент равен " + numbers[first_negative] + "\nЕго номер " + first_negative + "\nСумма модулей элементов после него равна " + sum_after);
 
 
                 }
@@ -217,12 +217,12 @@ namespace ConsoleApplication1
                 // The two entered values are the bounds of the interval of positions, both removed;
                 // RemoveRange takes a start index and a count. A negative position or count, or a
                 // range past the end, throws, which the outer catch reports.
-                list2.RemoveRange(first_bound, second_bound - first_bound + 1); 
+                numbers.RemoveRange(first_bound, second_bound - first_bound + 1); 
 
 
                 int newsize = 0; 
 
-                foreach (double i in list2)
+                foreach (double i in numbers)
                 {
                     newsize++;
                 }
@@ -235,12 +235,12 @@ namespace ConsoleApplication1
                 // count reappears as trailing zeros.
                 for (; newsize < size; newsize++) 
                 {
-                    list2.Add(0); 
+                    numbers.Add(0); 
                 }
 
                 Console.WriteLine("Удалено элементов " + diff);
 
-                foreach (double x in list2) 
+                foreach (double x in numbers) 
                 {
                     Console.Write(x + " ");
                 }
